@@ -69,7 +69,7 @@ public class GameTests
             Assert.Equal(0, Velocity.x, 4);
         }
         // Held, it pushes again once 0.1 s has passed; released, nothing pulls.
-        Run("frames 3");
+        Run("frames 4");
         Assert.True(Velocity.y < -0.15f);
         float held = Velocity.y;
         Run("release", "frames 20");
@@ -95,7 +95,7 @@ public class GameTests
     public void MoverGoesAlongItsPointsAtOneSpeedThenStartsAgain()
     {
         // Points (-3, -6), (0, -6), (0, -7): 4 units each 4 s, from 1 s in.
-        Play("lvl1");
+        Play("lvl1", "frames 1");
         Assert.Equal(-2, Of("mover").position.x, 3);
         Run("frames 125");
         Assert.Equal(0, Of("mover").position.x, 3);

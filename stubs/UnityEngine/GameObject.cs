@@ -87,7 +87,6 @@ namespace UnityEngine
         {
             SceneManager.LoadPending();
             Each(b => { if (!b.started) { b.started = true; Call(b, "Start"); } });
-            Each(b => Call(b, "Update"));
             List<Collider2D> colliders = new List<Collider2D>();
             foreach (GameObject o in objects)
             {
@@ -95,7 +94,8 @@ namespace UnityEngine
                 (o.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D)?.Step(Time.deltaTime);
                 if (o.GetComponent(typeof(Collider2D)) is Collider2D c) colliders.Add(c);
             }
-            // A body's circle collider that first overlaps a trigger sends OnTriggerEnter2D to the trigger's scripts.
+            // Bodies move before the scripts' Update, as in Unity; a body's circle collider that
+            // first overlaps a trigger sends OnTriggerEnter2D to the trigger's scripts.
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
             foreach (Collider2D a in colliders)
                 foreach (Collider2D t in colliders)
@@ -103,6 +103,7 @@ namespace UnityEngine
                         foreach (Component c in t.gameObject.components.ToArray())
                             if (c is MonoBehaviour b) Call(b, "OnTriggerEnter2D", a);
             touching = now;
+            Each(b => Call(b, "Update"));
             Input.Clear();
         }
 
