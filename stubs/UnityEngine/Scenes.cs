@@ -47,7 +47,3 @@ namespace UnityEngine.UI
         public Action onClick;
     }
 }
-
-namespace UnityEngine.Rendering
-{
-}
