@@ -24,7 +24,6 @@ public class attract : MonoBehaviour
         // clears attrdelta.
         if (playerscript.attract && attrdelta)
         {
-            float temprot = Mathf.Atan2(playerscript.playerworldPosition.x - transform.position.x, playerscript.playerworldPosition.y - transform.position.y);
             // Cosine of the angle between this object's and the magnet's rotation: aligned gives
             // full strength, 90 degrees none, opposite pushes.
             float tempstr = Mathf.Cos((transform.rotation.eulerAngles.z - playerscript.rot) * Mathf.Deg2Rad);

@@ -22,13 +22,11 @@ public class mover : MonoBehaviour
             dist[i - 1] = Mathf.Sqrt(Mathf.Pow(points[i].x - points[i - 1].x, 2) + Mathf.Pow(points[i].y - points[i - 1].y, 2));
             dist2 += dist[i - 1];
         }
-        float iinterval = 0;
         for (int i = 0; i < speed.Length; i++)
         {
             // Fraction of total path length for segment i; e.g. lengths 3 and 1 give 0.75 and
             // 0.25.
             speed[i] = dist[i] / dist2;
-            iinterval += interval * dist[i] / dist2;
         }
         delt = offset;
     }
@@ -47,7 +45,6 @@ public class mover : MonoBehaviour
             float fulltime = delt / interval;
             float curtime = 0;
             float x_axs=0;
-            float y_axs=0;
             int idx = 0;
             for (int i = 0; i < speed.Length; i++)
             {
