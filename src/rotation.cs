@@ -21,14 +21,14 @@ public class rotation : MonoBehaviour
         // The +1 keeps force finite at zero distance; falloff is 1/(d+1)², so distance 1 gives a
         // quarter of force.
         float dist = Mathf.Sqrt(xdiff * xdiff + ydiff * ydiff)+1;
-        float whowasit = 1/(dist*dist);
+        float falloff = 1/(dist*dist);
         // Atan2(x, y) measures from the +y axis, so sin gives the x part and cos the y part; the
         // vector below is (x, y), pointing at attpoint.
         float angle = Mathf.Atan2(xdiff, ydiff);
-        float ydir = Mathf.Sin(angle) * force*whowasit;
-        float xdir = Mathf.Cos(angle) * force*whowasit;
-        Vector2 vecarrr = new Vector2(ydir, xdir);
-        rigplay.AddForce(vecarrr);
+        float xdir = Mathf.Sin(angle) * force*falloff;
+        float ydir = Mathf.Cos(angle) * force*falloff;
+        Vector2 pull = new Vector2(xdir, ydir);
+        rigplay.AddForce(pull);
     }
     // Update is called once per frame
     void Update()
